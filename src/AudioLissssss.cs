@@ -24,6 +24,7 @@ public class AudioLissssss : MonoBehaviour
             //背景音乐（不包括枪声）关
             ige.sprite = Switch[1];
         }
+        isOnAudio = AudioListener.volume == 1f;
     }
 
     public void OnOpenAudio()

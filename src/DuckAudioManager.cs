@@ -8,9 +8,11 @@ public class DuckAudioManager : MonoBehaviour
     // Use this for initialization
     private void Start()
     {
+        source = GetComponent<AudioSource>();
     }
 
     public void PlayDuckAudio(int type)
     {
+        source.PlayOneShot(clips[type]);
     }
 }
