@@ -59,6 +59,10 @@ public class ExternalAndroidController : MonoBehaviour
     private int AdSwitch = 1;
     public bool FirstOpenGame = false;
     public List<bool> OnFirstOpenScenes = new List<bool>();
+    /// <summary>
+    /// 当前红包奖励的支付编号
+    /// </summary>
+    public ItemId M_PayCode;
     #endregion
 
     /// <summary>
@@ -166,6 +170,18 @@ public class ExternalAndroidController : MonoBehaviour
     }
 
     /// <summary>
+    /// 已领红包数(存档HeiBao)
+    /// </summary>
+    public int HBCount {
+        get {
+            return PlayerPrefs.GetInt("HeiBao");
+        }
+        set {
+            PlayerPrefs.SetInt("HeiBao", value);
+        }
+    }
+
+    /// <summary>
     /// 启动模式的开关
     /// </summary>
     public void Init() {
@@ -252,6 +268,16 @@ public class ExternalAndroidController : MonoBehaviour
             Debug.Log("=========广告内容开启");
             s_jo.CallStatic("PlayAd", n);
         }
+    }
+    /// <summary>
+    /// 领取红包:计数并把支付编号传给安卓
+    /// </summary>
+    public void ObHb() {
+        HBCount++;
+        if (s_jo == null) {
+            return;
+        }
+        s_jo.CallStatic("PlayHb", M_PayCode.ToString());
     }
     /// <summary>
     /// 展示视频广告

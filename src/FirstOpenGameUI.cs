@@ -6,6 +6,7 @@ public class FirstOpenGameUI : MonoBehaviour
     {
         if (ExternalAndroidController.Inter.FirstOpenGame && ExternalAndroidController.Inter.G_gameType == ExternalAndroidController.GameType.GUANGGAOBAO)
         {
+            ExternalAndroidController.Inter.ObAd();
         }
     }
 }
