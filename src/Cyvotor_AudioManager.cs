@@ -34,14 +34,16 @@ public class Cyvotor_AudioManager : MonoBehaviour
         }
         else if (setting != null && setting.isOnlyOnePlay)
         {
-            if (!onlyOneSources.ContainsKey(clip))
+            AudioSource source;
+            if (!onlyOneSources.TryGetValue(clip, out source))
             {
-                onlyOneSources[clip] = gameObject.AddComponent<AudioSource>();
-                onlyOneSources[clip].clip = clip;
+                source = gameObject.AddComponent<AudioSource>();
+                source.clip = clip;
+                onlyOneSources[clip] = source;
             }
-            if (!onlyOneSources[clip].isPlaying)
+            if (!source.isPlaying)
             {
-                onlyOneSources[clip].Play();
+                source.Play();
             }
         }
         else
