@@ -26,28 +26,26 @@ namespace UnityEngine
             frameCount++;
             Time.deltaTime = seconds;
             Time.now += seconds;
-            Each(g => true, c =>
+            Each(c => !c.started, c =>
             {
                 c.started = true;
                 if (c.Call("Start") is IEnumerator routine) ((MonoBehaviour)c).StartCoroutine(routine);
-            }, c => !c.started);
-            Each(g => true, c => c.Call("Update"), c => c.started);
+            });
+            Each(c => c.started, c => c.Call("Update"));
             foreach (Routine r in routines.ToArray())
             {
                 if (routines.Contains(r) && r.frame != frameCount && Time.now >= r.resumeAt) Step(r);
             }
-            Each(g => g.GetComponent<Animator>() != null, c => c.Call("OnAnimatorIK", 0));
+            Each(c => c.GetComponent<Animator>() != null, c => c.Call("OnAnimatorIK", 0));
             Input.down = null;
         }
 
-        static void Each(Func<GameObject, bool> objects, Action<Component> call, Func<Component, bool> which = null)
+        /// <summary>Calls each live component of an active object that is due, as the objects stand at that moment.</summary>
+        static void Each(Func<Component, bool> due, Action<Component> call)
         {
-            foreach (GameObject g in GameObject.all.ToArray().Where(objects))
+            foreach (Component c in GameObject.all.ToArray().SelectMany(g => g.components.ToArray()).ToArray())
             {
-                foreach (Component c in g.components.ToArray())
-                {
-                    if (g.activeSelf && !c.destroyed && (which == null || which(c))) call(c);
-                }
+                if (c.gameObject.activeSelf && !c.destroyed && due(c)) call(c);
             }
         }
 
