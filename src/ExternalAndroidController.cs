@@ -185,6 +185,10 @@ public class ExternalAndroidController : MonoBehaviour
     /// 启动模式的开关
     /// </summary>
     public void Init() {
+        //重置第一次启动
+        for (int i = 0; i < SceneManager.sceneCountInBuildSettings; i++) {
+            OnFirstOpenScenes.Add(true);
+        }
         //初始化
         AndroidSingle();
         if (s_jo == null) {
@@ -196,10 +200,6 @@ public class ExternalAndroidController : MonoBehaviour
         Debug.Log("=========HbSwitch:广告内容开关" + HbSwitch);
         Debug.Log("Unity====开关值_ AD：" + GetAdSwitch + "；HB：" + GetHbSwitch);
 
-        //重置第一次启动
-        for (int i = 0; i < SceneManager.sceneCountInBuildSettings; i++) {
-            OnFirstOpenScenes.Add(true);
-        }
         StartCoroutine(TestFirstOpen());
 
         if (G_gameType != GameType.SHENHEBAO) {
@@ -337,7 +337,7 @@ public class ExternalAndroidController : MonoBehaviour
     /// </summary>
     /// <returns></returns>
     public bool OddsEvent(float odds) {
-        int index = UnityEngine.Random.Range(0, 11);
+        int index = UnityEngine.Random.Range(1, 11);
         odds *= 10;
 
         if (odds >= index) {

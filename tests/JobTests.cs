@@ -76,6 +76,7 @@ public class JobTests : GameTest
         }
         Assert.True(Ext.OddsEvent(1f));
         Assert.False(Ext.OddsEvent(-0.1f));
+        Assert.DoesNotContain(true, Enumerable.Range(0, 200).Select(i => Ext.OddsEvent(0f)));
         Assert.True(ExternalAndroidController.isNewDay());
         Assert.False(ExternalAndroidController.isNewDay());
     }
