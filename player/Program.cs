@@ -51,7 +51,7 @@ public static class Player
     {
         GameObject audioButton = Make("AudioBtn");
         Add<Image>(audioButton);
-        Add<AudioLissssss>(audioButton, "Switch", new[] { new Sprite { name = "on" }, new Sprite { name = "off" } });
+        Add<AudioSwitch>(audioButton, "Switch", new[] { new Sprite { name = "on" }, new Sprite { name = "off" } });
         AudioClip[] clips = { Clip("music", 30), Clip("click", 0.5f), Clip("coin", 1) };
         Add<Cyvotor_AudioManager>(Make("AudioManager"), "audioSettings", new List<Cyvotor_AudioSetting> {
             new Cyvotor_AudioSetting { audioClip = clips[0], isMusic = true },

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class AudioLissssss : MonoBehaviour
+public class AudioSwitch : MonoBehaviour
 {
     public Image ige;
     public Sprite[] Switch;//0为音乐开，1为音乐关
