@@ -6,7 +6,7 @@ using UnityEngine;
 public class DuckAnimatorManager : MonoBehaviour
 {
     [SerializeField] private Animator animator;
-    private float StateTimeOdds = 0;
+    private float stateTime = 0;
 
     // Use this for initialization
     private void Start()
@@ -17,8 +17,8 @@ public class DuckAnimatorManager : MonoBehaviour
     // Update is called once per frame
     private void Update()
     {
-        StateTimeOdds += Time.deltaTime;
-        if (StateTimeOdds >= 2)
+        stateTime += Time.deltaTime;
+        if (stateTime >= 2)
         {
             if (animator.GetInteger("flyState") != 0)
             {
@@ -49,7 +49,7 @@ public class DuckAnimatorManager : MonoBehaviour
                     animator.SetInteger("idleState", 3);
                 }
             }
-            StateTimeOdds = 0;
+            stateTime = 0;
         }
     }
 
