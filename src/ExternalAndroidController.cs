@@ -33,10 +33,6 @@ public class ExternalAndroidController : MonoBehaviour
     /// 当前类型(默认状态（不显示任何东西）)
     /// </summary>
     private GameType gameType = GameType.Default;
-    private bool obAdOdds0 = false;
-    private bool obAdOdds1 = false;
-    private bool obAdOdds2 = false;
-    private bool obAdOdds3 = false;
     private int HbSwitch;
 
     private const string SceneName = "Level";
@@ -103,45 +99,25 @@ public class ExternalAndroidController : MonoBehaviour
     [HideInInspector]
     public bool ObOdds0 {
         get {
-            obAdOdds0 = false;
-            int OdsAds0 = UnityEngine.Random.Range(1, 11);
-            if (OdsAds0 <= odds0) {
-                obAdOdds0 = true;
-            }
-            return obAdOdds0;
+            return UnityEngine.Random.Range(1, 11) <= odds0;
         }
     }
     [HideInInspector]
     public bool ObOdds1 {
         get {
-            obAdOdds1 = false;
-            int OdsAds1 = UnityEngine.Random.Range(1, 11);
-            if (OdsAds1 <= odds1) {
-                obAdOdds1 = true;
-            }
-            return obAdOdds1;
+            return UnityEngine.Random.Range(1, 11) <= odds1;
         }
     }
     [HideInInspector]
     public bool ObOdds2 {
         get {
-            obAdOdds2 = false;
-            int OdsAds2 = UnityEngine.Random.Range(1, 11);
-            if (OdsAds2 <= odds2) {
-                obAdOdds2 = true;
-            }
-            return obAdOdds2;
+            return UnityEngine.Random.Range(1, 11) <= odds2;
         }
     }
     [HideInInspector]
     public bool ObOdds3 {
         get {
-            obAdOdds3 = false;
-            int OdsAds3 = UnityEngine.Random.Range(1, 11);
-            if (OdsAds3 <= odds3) {
-                obAdOdds3 = true;
-            }
-            return obAdOdds3;
+            return UnityEngine.Random.Range(1, 11) <= odds3;
         }
     }
 
@@ -305,9 +281,9 @@ public class ExternalAndroidController : MonoBehaviour
     /// </summary>
     /// <returns></returns>
     public static bool isNewDay() {
-        if (!PlayerPrefs.GetString("AllDay").Contains(System.DateTime.Now.ToLongDateString().ToString ())) {
+        if (!PlayerPrefs.GetString("AllDay").Contains(System.DateTime.Now.ToLongDateString())) {
             string str = PlayerPrefs.GetString("AllDay");
-            PlayerPrefs.SetString("AllDay", str + '/' + System.DateTime.Now.ToLongDateString().ToString());
+            PlayerPrefs.SetString("AllDay", str + '/' + System.DateTime.Now.ToLongDateString());
             return true;
         }
         else {
