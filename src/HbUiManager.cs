@@ -88,7 +88,7 @@ public class HbUiManager : MonoBehaviour
         if (ExternalAndroidController.Inter.HBCount < 11)
         {
             //点击一次即可
-            if (HBUiType == HbUiManager.ItemId.item1)
+            if (HBUiType == ItemId.item1)
             {
                 // global::ItemId is a different enum from the nested ItemId; the qualifier selects
                 // it.
