@@ -5,11 +5,11 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One short test a job of ../shared/JOBS.md.</summary>
+/// <summary>One short test for each thing the game does, started as the game starts it.</summary>
 public class JobTests : GameTest
 {
     [Fact]
-    public void J01_StartReadsTheSwitchesAndStartsTracking()
+    public void StartReadsTheSwitchesAndStartsTracking()
     {
         Launch(1, 1);
         Assert.Equal(ExternalAndroidController.GameType.HEIBAO, Ext.G_gameType);
@@ -18,7 +18,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J02_FirstOpenLastsUntilOneSecondIntoLevel()
+    public void FirstOpenLastsUntilOneSecondIntoLevel()
     {
         Launch(scene: "Level");
         Assert.True(Ext.GetOnFirstOpenScene(2));
@@ -30,7 +30,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J03_PushAdShownOnlyInLevel()
+    public void PushAdShownOnlyInLevel()
     {
         Launch();
         Do("load Level", "wait 0.3");
@@ -40,7 +40,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J04_TimedAds()
+    public void TimedAds()
     {
         Launch(1, 1);
         GameTimeController.Inter.StartCoroutine(GameTimeController.Inter.EveryVideoByTime());
@@ -50,7 +50,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J05_RunTimeCountsAndKeyTLogsIt()
+    public void RunTimeCountsAndKeyTLogsIt()
     {
         Launch();
         Do("wait 2");
@@ -63,7 +63,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J06_ChancesFollowTheirOddsAndANewDayCountsOnce()
+    public void ChancesFollowTheirOddsAndANewDayCountsOnce()
     {
         string[] odds = { "odds0", "odds1", "odds2", "odds3" };
         Func<bool>[] chances = { () => Ext.ObOdds0, () => Ext.ObOdds1, () => Ext.ObOdds2, () => Ext.ObOdds3 };
@@ -82,7 +82,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J07_RedEnvelopeChainGrantsGoldAndPayCodes()
+    public void RedEnvelopeChainGrantsGoldAndPayCodes()
     {
         Launch(1, 1, "Menu");
         Assert.True(Active("GameAnn"));
@@ -99,7 +99,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J08_VideoAdReward()
+    public void VideoAdReward()
     {
         Launch(scene: "Menu");
         Do("VideoAd OnClickCoinLogo");
@@ -114,7 +114,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J09_SoundSwitch()
+    public void SoundSwitch()
     {
         Launch(scene: "Menu");
         Assert.Equal("on", Get<Image>("AudioBtn").sprite.name);
@@ -127,7 +127,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J10_PlayAudioPlaysThroughTheAudioManager()
+    public void PlayAudioPlaysThroughTheAudioManager()
     {
         Launch(scene: "Menu");
         Do("Play_music Play");
@@ -137,7 +137,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J11_DuckSound()
+    public void DuckSound()
     {
         Launch(scene: "Level");
         Do("Duck PlayDuckAudio 1");
@@ -145,7 +145,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J12_DuckAnimatorStates()
+    public void DuckAnimatorStates()
     {
         Launch(scene: "Level");
         Animator animator = Get<Animator>("Duck");
@@ -158,7 +158,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J13_HandsFollowTheirTargets()
+    public void HandsFollowTheirTargets()
     {
         Launch(scene: "Level");
         Animator animator = Get<Animator>("Duck");
@@ -168,7 +168,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J14_LanguageAppliedAndSwitchRaised()
+    public void LanguageAppliedAndSwitchRaised()
     {
         Cyvotor_MultiLanguage entry = new Cyvotor_MultiLanguage();
         entry.languages.Add(new Cyvotor_Language(SystemLanguage.English, "Hello", 40));
@@ -186,7 +186,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J15_LanguagePoolLookups()
+    public void LanguagePoolLookups()
     {
         Cyvotor_MultiLanguage bye = new Cyvotor_MultiLanguage();
         Cyvotor_MultiLanguagePool pool = Pool(new Cyvotor_MultiLanguage(), bye);
@@ -212,7 +212,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J16_DialogueTurnsWrapsAndFollowsTheLanguage()
+    public void DialogueTurnsWrapsAndFollowsTheLanguage()
     {
         Launch(scene: "Menu");
         Text text = Get<Text>("Dialogue");
@@ -226,7 +226,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J17_EventTriggerSendsItsMessage()
+    public void EventTriggerSendsItsMessage()
     {
         Launch(1, 1, "Menu");
         Do("enable Event");
@@ -234,7 +234,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J18_AllLevelsUnlocked()
+    public void AllLevelsUnlocked()
     {
         Launch(scene: "Menu");
         Assert.Equal("True", PlayerPrefs.GetString("GameLevelManagerLevelUnlock:GroupID6LevelID19"));
@@ -242,7 +242,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J19_TabAndBack()
+    public void TabAndBack()
     {
         Launch(scene: "Menu");
         Assert.False(Active("BackBtn"));
@@ -253,7 +253,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J20_ClearSavedData()
+    public void ClearSavedData()
     {
         Launch(scene: "Menu");
         Do("DeletePrefs DeleteAllData");
@@ -261,7 +261,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J21_ButtonPulses()
+    public void ButtonPulses()
     {
         Launch(scene: "Menu");
         Transform button = GameObject.Find("PulseBtn").transform;
@@ -276,7 +276,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void J22_FirstOpenOfAnAdGameAsksForAnAd()
+    public void FirstOpenOfAnAdGameAsksForAnAd()
     {
         Launch(scene: "Menu");
         Assert.Contains("PlayAd(0)", Calls);
