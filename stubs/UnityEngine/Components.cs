@@ -43,8 +43,6 @@ namespace UnityEngine
             if (Time.now + oneShot.length > playingUntil) playingUntil = Time.now + oneShot.length;
         }
 
-        public void Stop() { playingUntil = 0; }
-
         public override string ToString() { return "AudioSource clip=" + clip + " loop=" + loop + " playing=" + isPlaying + " played=" + string.Join(",", played); }
     }
 
